@@ -544,14 +544,17 @@ namespace FlashASP
 			this.menuItem8.Index = 1;
 			this.menuItem8.Shortcut = System.Windows.Forms.Shortcut.CtrlO;
 			this.menuItem8.Text = "打开";
+			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
 			this.menuItem4.Index = 2;
 			this.menuItem4.Shortcut = System.Windows.Forms.Shortcut.CtrlS;
 			this.menuItem4.Text = "保存";
 			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
 			this.menuItem9.Index = 3;
 			this.menuItem9.Text = "另存为...";
+			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
 			this.menuItem10.Index = 4;
 			this.menuItem10.Text = "关闭";
+			this.menuItem10.Click += new System.EventHandler(this.menuItem10_Click);
 			this.menuItem11.Index = 5;
 			this.menuItem11.Text = "全部关闭";
 			this.menuItem11.Visible = false;
@@ -564,6 +567,7 @@ namespace FlashASP
 			this.menuItem14.Index = 9;
 			this.menuItem14.Shortcut = System.Windows.Forms.Shortcut.AltF4;
 			this.menuItem14.Text = "退出";
+			this.menuItem14.Click += new System.EventHandler(this.menuItem14_Click);
 			this.menuItem3.Index = 1;
 			this.menuItem3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.muUnDo,
@@ -1401,6 +1405,34 @@ namespace FlashASP
 		private void menuItem4_Click(object sender, System.EventArgs e)
 		{
 			saveFile();		
+		}
+
+		private void menuItem8_Click(object sender, System.EventArgs e)
+		{
+			if(opendlg.ShowDialog()==DialogResult.OK)
+				openFile(opendlg.FileName);
+		}
+
+		/// <summary>
+		/// The "newfile" mark makes saveFile ask for a name. A cancelled or failed save puts the
+		/// old path back.
+		/// </summary>
+		private void menuItem9_Click(object sender, System.EventArgs e)
+		{
+			object path=grtxt.Tag;
+			grtxt.Tag="newfile";
+			if(!saveFile())
+				grtxt.Tag=path;
+		}
+
+		private void menuItem10_Click(object sender, System.EventArgs e)
+		{
+			closeFile();
+		}
+
+		private void menuItem14_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
 		}
 
 		private void txtdir_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
