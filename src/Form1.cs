@@ -1466,13 +1466,13 @@ namespace FlashASP
 							System.IO.DirectoryInfo di=new System.IO.DirectoryInfo(tvwdir.SelectedNode.Tag.ToString());
 							// true deletes the folder with all of its contents.
 							di.Delete(true);
-							tvwdir.Nodes.Remove(tvwdir.SelectedNode);
+							tvwdir.SelectedNode.Remove();
 						}
 						else
 						{
 							System.IO.FileInfo f=new System.IO.FileInfo(tvwdir.SelectedNode.Tag.ToString());
 							f.Delete();
-							tvwdir.Nodes.Remove(tvwdir.SelectedNode);
+							tvwdir.SelectedNode.Remove();
 						}
 						break;
 					case 9:
@@ -1843,7 +1843,7 @@ namespace FlashASP
 					System.IO.DirectoryInfo dir=new System.IO.DirectoryInfo(parent.Tag.ToString());
 					foreach(System.IO.DirectoryInfo subDir in dir.GetDirectories())
 					{
-						TreeNode node=new TreeNode(subDir.Name);
+						TreeNode node=new TreeNode(subDir.Name,0,0);
 						node.Tag=subDir.FullName;
 						parent.Nodes.Add(node);
 						getSubDirs(node,filter);
