@@ -662,6 +662,7 @@ namespace FlashASP
 			this.rtxt.Name = "rtxt";
 			this.rtxt.Size = new System.Drawing.Size(359, 197);
 			this.rtxt.TabIndex = 0;
+			this.rtxt.Tag = "newfile";
 			this.rtxt.Text = "";
 			this.rtxt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rtxt_KeyDown);
 			this.rtxt.SelectionChanged += new System.EventHandler(this.rtxt_SelectionChanged);
