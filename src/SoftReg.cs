@@ -12,12 +12,12 @@ namespace FlashASP
 	{
 		private static SoftReg instance;
 		private string keyName;
-		private string product;
+		private string productVersion;
 
 		private SoftReg(string version,string company,string product)
 		{
 			this.keyName="Software\\"+company+"\\"+product+"\\"+version;
-			this.product=product+version;
+			this.productVersion=product+version;
 		}
 
 		public static SoftReg Instance(string version,string company,string product)
@@ -34,7 +34,7 @@ namespace FlashASP
 
 		private bool checkCode(string code)
 		{
-			return code==toCode(GetMachineCode()+product);
+			return code==toCode(GetMachineCode()+productVersion);
 		}
 
 		/// <summary>

@@ -36,9 +36,13 @@ namespace FlashASP.Tests
 				}, Editor.Close, Editor.Close);
 				Assert.IsType<frmReg>(windows[0]);
 				Assert.Equal("注册", windows[1].Text);
-				Assert.False(SoftReg.Instance("2.01", "BrilaRen", "Fsp").IsReg());
-				RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\BrilaRen\Fsp\2.01");
-				Assert.True(key == null || key.GetValue("RegCode") == null);
+				SoftReg reg = SoftReg.Instance("2.01", "BrilaRen", "Fsp");
+				Assert.False(reg.IsReg());
+				RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\BrilaRen\Fsp\2.01");
+				Assert.Null(key.GetValue("RegCode"));
+				key.SetValue("RegCode", "0000-0000-0000-0000");
+				Assert.False(reg.IsReg());
+				key.DeleteValue("RegCode");
 			}
 		}
 
