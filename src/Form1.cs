@@ -118,6 +118,7 @@ namespace FlashASP
 		private System.Windows.Forms.RichTextBox rtxt;
 		private int intopenfile=1;
 		private THtmlFormatType nowT=THtmlFormatType.HFno;
+		private bool toolLoaded=false;
 
 		public Form1()
 		{
@@ -900,7 +901,10 @@ namespace FlashASP
 						break;
 				}
 			}
-			catch{}
+			catch(Exception excep)
+			{
+				MessageBox.Show(excep.Message);
+			}
 		}
 
 		/// <summary>
@@ -1014,7 +1018,16 @@ namespace FlashASP
 		private void openFile(string s)
 		{
 			newFile();
-			grtxt.LoadFile(s,System.Windows.Forms.RichTextBoxStreamType.PlainText);
+			try
+			{
+				grtxt.LoadFile(s,System.Windows.Forms.RichTextBoxStreamType.PlainText);
+			}
+			catch(Exception e)
+			{
+				MessageBox.Show(e.Message);
+				closeFile();
+				return;
+			}
 			grtxt.Tag=s;
 			grtxt.Modified=false;
 			tabctl.SelectedTab.Text=s.Substring(s.LastIndexOf("\\")+1);
@@ -1069,11 +1082,12 @@ namespace FlashASP
 
 		private void initTool()
 		{
-			// Snippet libraries are the files in FlashLib under the startup folder. Setting index
-			// 0 needs at least one file, and it fires SelectedIndexChanged, which loads that
-			// library.
+			// Snippet libraries are the .dat files in FlashLib under the startup folder. Setting
+			// index 0 fires SelectedIndexChanged, which loads the first library; with none, the
+			// list stays empty.
 			getDirFiles(cboToolType,Application.StartupPath+"\\FlashLib","*.dat");
-			cboToolType.SelectedIndex=0;
+			if(cboToolType.Items.Count>0)
+				cboToolType.SelectedIndex=0;
 		}
 
 		private void tabctl_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -1099,7 +1113,7 @@ namespace FlashASP
 		{
 			// Image index 1 marks file nodes and 0 marks folders. Deletion below makes the same
 			// distinction.
-			if(tvwdir.SelectedNode.ImageIndex==1)
+			if(tvwdir.SelectedNode!=null && tvwdir.SelectedNode.ImageIndex==1)
 				openFile(tvwdir.SelectedNode.Tag.ToString());
 
 		}
@@ -1145,6 +1159,7 @@ namespace FlashASP
 		private void loadScriptFile()
 		{
 			lvwTool.Items.Clear();
+			toolLoaded=false;
 			try
 			{
 				string fileName,Title,Text;
@@ -1173,6 +1188,7 @@ namespace FlashASP
 					lit.Tag=Text;
 					lvwTool.Items.Add(lit);
 				}
+				toolLoaded=true;
 			}
 			catch(Exception e)
 			{
@@ -1201,6 +1217,9 @@ namespace FlashASP
 			string fileName,Title,Text;	
 			fileName="";
 			string filename="";
+			// A library that did not load whole is not written over.
+			if(!toolLoaded)
+				return;
 			foreach(ListViewItem item in lvwTool.Items)
 			{
 				// This must stay in step with loadScriptFile: "#^=", then the title, CRLF, and the
@@ -1397,7 +1416,7 @@ namespace FlashASP
 				}
 			}	
 			grtxt.Focus();
-			grtxt.SelectionStart=k;
+			grtxt.Select(k,0);
 			grtxt.Visible=true;		
 		
 
@@ -1645,9 +1664,9 @@ namespace FlashASP
 		}
 		/// <summary>
 		/// This tracks whether typing is inside a tag, script block or comment and sets the
-		/// insertion colour to match. KeyDown fires before the character is inserted, so the last
-		/// character of the text is the one typed before. An empty text makes Substring throw, and
-		/// the catch ignores it.
+		/// insertion colour to match. KeyDown fires before the character is inserted, so the
+		/// character before the caret is the one typed before. A caret at the start makes Substring
+		/// throw, and the catch ignores it.
 		/// </summary>
 		private void rtKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
@@ -1665,7 +1684,7 @@ namespace FlashASP
 						}
 						break;
 					case Keys.D5:
-						if((e.Shift)&&(grtxt.Text.Substring(grtxt.TextLength-1,1)=="<"))
+						if((e.Shift)&&(grtxt.Text.Substring(grtxt.SelectionStart-1,1)=="<"))
 						{
 							nowT=THtmlFormatType.HFvs;
 							// This recolours the '<' already typed to match the block being
@@ -1673,17 +1692,17 @@ namespace FlashASP
 							grtxt.SelectionStart-=1;
 							grtxt.SelectionLength=2;
 							grtxt.SelectionColor=System.Drawing.Color.Maroon;
-							grtxt.SelectionStart+=1;
+							grtxt.Select(grtxt.SelectionStart+1,0);
 						}
 						break;
 					case Keys.D1://注释
-						if((e.Shift)&&(grtxt.Text.Substring(grtxt.TextLength-1,1)=="<"))
+						if((e.Shift)&&(grtxt.Text.Substring(grtxt.SelectionStart-1,1)=="<"))
 						{
 							nowT=THtmlFormatType.HFmo;
 							grtxt.SelectionStart-=1;
 							grtxt.SelectionLength=2;
 							grtxt.SelectionColor=System.Drawing.Color.Green;
-							grtxt.SelectionStart+=1;
+							grtxt.Select(grtxt.SelectionStart+1,0);
 						}
 						break;
 					case Keys.OemPeriod:
@@ -1697,11 +1716,11 @@ namespace FlashASP
 									nowT=THtmlFormatType.HFno;
 									break;
 								case "Maroon":
-									if(grtxt.Text.Substring(grtxt.TextLength-1,1)=="%")
+									if(grtxt.Text.Substring(grtxt.SelectionStart-1,1)=="%")
 										nowT=THtmlFormatType.HFno;  
 									break;
 								case "Green":
-									if(grtxt.Text.Substring(grtxt.TextLength-1,1)=="-")
+									if(grtxt.Text.Substring(grtxt.SelectionStart-1,1)=="-")
 										nowT=THtmlFormatType.HFno;  
 									break;
 							}
@@ -1748,8 +1767,9 @@ namespace FlashASP
 					return true;
 				}
 			}
-			catch
+			catch(Exception e)
 			{
+				MessageBox.Show(e.Message);
 				return false;
 			}
 		}
@@ -1762,9 +1782,9 @@ namespace FlashASP
 			switch(cboFilter.SelectedIndex)
 			{
 				case 0:
-					// The extension test is a substring search in this list. For example, ".asp"
-					// is found and ".txt" is not.
-					filter=(".htm;.asp;.aspx").ToLower();
+					// The extension must be a whole entry of this list. For example, ".asp" is
+					// found, and ".as", ".txt" and no extension are not.
+					filter=(".htm;.html;.asp;.aspx").ToLower();
 					break;
 				case 1:
 					filter="";
@@ -1808,7 +1828,7 @@ namespace FlashASP
 							}
 							else
 							{ f=f1.Extension.ToLower();
-								if(filter.IndexOf(f)!=-1)
+								if((";"+filter+";").IndexOf(";"+f+";")!=-1)
 								{
 
 									TreeNode node1=new TreeNode(f1.Name,1,1);
@@ -1822,7 +1842,7 @@ namespace FlashASP
 
 					case "combobox":
 						((ComboBox)ctl).Items.Clear();
-						foreach(System.IO.FileInfo file in startDir.GetFiles())
+						foreach(System.IO.FileInfo file in startDir.GetFiles(filter))
 							((ComboBox)ctl).Items.Add(file.Name);
 						break;
 
@@ -1874,7 +1894,7 @@ namespace FlashASP
 					}
 					else
 					{f=subFile.Extension.ToLower();
-						if(filter.IndexOf(f)!=-1)
+						if((";"+filter+";").IndexOf(";"+f+";")!=-1)
 						{
 
 							TreeNode node=new TreeNode(subFile.Name,1,1);

@@ -41,6 +41,13 @@ namespace FlashASP.Tests
 				Editor.Call(tree, "OnDoubleClick", System.EventArgs.Empty);
 				Assert.Equal(4, tabs.TabCount);
 				Assert.Equal(path, editor.Box.Tag);
+				// A file gone since the tree was listed is reported and leaves no tab; no node does nothing.
+				File.Delete(path);
+				tree.SelectedNode = tree.Nodes[0];
+				editor.Run(() => Editor.Call(tree, "OnDoubleClick", System.EventArgs.Empty), Editor.Close);
+				tree.SelectedNode = null;
+				Editor.Call(tree, "OnDoubleClick", System.EventArgs.Empty);
+				Assert.Equal(4, tabs.TabCount);
 			}
 		}
 
@@ -57,6 +64,9 @@ namespace FlashASP.Tests
 				editor.Box.Text = "<p>again</p>";
 				editor.Run(() => editor.Menu("menuItem4"));
 				Assert.Equal("<p>again</p>", File.ReadAllText(path));
+				// A save that fails is reported.
+				Directory.Delete(Path.GetDirectoryName(path), true);
+				editor.Run(() => editor.Click("tbrTool", 2), Editor.Close);
 			}
 		}
 

@@ -79,6 +79,7 @@ namespace FlashASP.Tests
 				box.SelectionStart = 3;
 				editor.Menu("muColorShow");
 				Assert.Equal(3, box.SelectionStart);
+				Assert.Equal(0, box.SelectionLength);
 				for (int i = 0; i < text.Length; i++)
 				{
 					box.Select(i, 1);
@@ -104,6 +105,13 @@ namespace FlashASP.Tests
 					box.Select(0, 1);
 					Assert.Equal(key.Item2.ToArgb(), box.SelectionColor.ToArgb());
 				}
+				// In the middle of the text the character before the caret counts, and nothing after it is selected.
+				box.Text = "<b";
+				box.SelectionStart = 1;
+				Editor.Call(box, "OnKeyDown", new KeyEventArgs(Keys.D5 | Keys.Shift));
+				Assert.Equal("HFvs", editor.Get<object>("nowT").ToString());
+				Assert.Equal(1, box.SelectionStart);
+				Assert.Equal(0, box.SelectionLength);
 			}
 		}
 
@@ -135,12 +143,12 @@ namespace FlashASP.Tests
 		}
 
 		[Fact]
-		public void PreviewAndBrowseEndQuietlyWithoutAnOpener()
+		public void PreviewOfAnUnsavedFileIsReportedAndBrowseEndsQuietly()
 		{
 			using (Editor editor = new Editor())
 			{
 				editor.Get<TextBox>("txtdir").Text = Editor.Folder();
-				editor.Run(() => editor.Click("tbrTool", 14));
+				editor.Run(() => editor.Click("tbrTool", 14), Editor.Close);
 				editor.Run(() => editor.Click("tbrTool", 15));
 				Assert.True(editor.Form.Visible);
 			}
