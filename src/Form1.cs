@@ -1162,7 +1162,7 @@ namespace FlashASP
 			toolLoaded=false;
 			try
 			{
-				string fileName,Title,Text;
+				string fileName,title,text;
 				int intstart=0;
 				int intend=0;
 				fileName=cboToolType.Text;
@@ -1182,10 +1182,10 @@ namespace FlashASP
 						intend=s.Length;
 					// Example: for "#^=Box\r\n<b>", intstart is 0 and intend is 11, so
 					// "Box\r\n<b>" is passed on.
-					Text=s.Substring(intstart+3,intend-intstart-3);
-					getTitleAndText(Text,out Title,out Text);
-					ListViewItem lit=new ListViewItem(Title);
-					lit.Tag=Text;
+					text=s.Substring(intstart+3,intend-intstart-3);
+					getTitleAndText(text,out title,out text);
+					ListViewItem lit=new ListViewItem(title);
+					lit.Tag=text;
 					lvwTool.Items.Add(lit);
 				}
 				toolLoaded=true;
@@ -1214,8 +1214,7 @@ namespace FlashASP
 		}
 		private void saveTool()
 		{
-			string fileName,Title,Text;	
-			fileName="";
+			string content="";
 			string filename="";
 			// A library that did not load whole is not written over.
 			if(!toolLoaded)
@@ -1225,17 +1224,17 @@ namespace FlashASP
 				// This must stay in step with loadScriptFile: "#^=", then the title, CRLF, and the
 				// body. Each body is made to end in a newline so the next "#^" starts on its own
 				// line.
-				fileName=fileName+"#^="+item.Text+"\r\n"+item.Tag.ToString();
-				if(fileName.Substring(fileName.Length-1)!="\n")
-					fileName+="\r\n";
+				content=content+"#^="+item.Text+"\r\n"+item.Tag.ToString();
+				if(content.Substring(content.Length-1)!="\n")
+					content+="\r\n";
 			}
 			filename=cboToolType.Text;
-			filename=(Application.StartupPath+"\\FlashLib\\")+filename;			
+			filename=Application.StartupPath+"\\FlashLib\\"+filename;			
 			// This overwrites the library file named by the combo's current text with the whole
 			// list.
-			System.IO.StreamWriter sr=new System.IO.StreamWriter(filename);
-			sr.Write(fileName);
-			sr.Close();
+			System.IO.StreamWriter sw=new System.IO.StreamWriter(filename);
+			sw.Write(content);
+			sw.Close();
 
 		}
 	
