@@ -1031,9 +1031,9 @@ namespace FlashASP
 			grtxt.Tag=s;
 			grtxt.Modified=false;
 			tabctl.SelectedTab.Text=s.Substring(s.LastIndexOf("\\")+1);
-			// Buttons[9] is toolBarButton16, the auto-open-directory toggle, which starts pushed.
+			// toolBarButton16 is the auto-open-directory toggle, which starts pushed.
 			// tbrDirTool_ButtonClick flips its state.
-			if(tbrDirTool.Buttons[9].Pushed)
+			if(toolBarButton16.Pushed)
 			{
 				// For a file path, Parent is the folder that holds the file.
 				System.IO.DirectoryInfo di=new System.IO.DirectoryInfo(s);
@@ -1919,7 +1919,7 @@ namespace FlashASP
 			// GetLineFromCharIndex is zero-based, so 1 is added for display.
 			curline=grtxt.GetLineFromCharIndex(grtxt.SelectionStart)+1;
 			
-			this.stbar.Panels[0].Text="行:"+curline.ToString();
+			this.statusBarPanel1.Text="行:"+curline.ToString();
 		}
 
 
