@@ -290,7 +290,7 @@ namespace FlashASP
 			this.tbrTool.Size = new System.Drawing.Size(560, 41);
 			this.tbrTool.TabIndex = 0;
 			this.tbrTool.Wrappable = false;
-			this.tbrTool.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
+			this.tbrTool.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.tbrTool_ButtonClick);
 			this.tbbnew.ImageIndex = 0;
 			this.tbbnew.Text = "新建";
 			this.tbbopen.ImageIndex = 1;
@@ -848,7 +848,7 @@ namespace FlashASP
 			Application.Run(new Form1());
 		}
 
-		private void toolBar1_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
+		private void tbrTool_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
 			try
 			{
