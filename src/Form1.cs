@@ -960,17 +960,14 @@ namespace FlashASP
 			if(tabctl.TabCount>1)
 			{
 				int cur=tabctl.SelectedIndex;
-				int next;
 				if(cur==0)
 				{
-					next=1;
-					tabctl.SelectedIndex=next;
+					tabctl.SelectedIndex=1;
 					tabctl.TabPages.Remove(tabctl.TabPages[cur]);
 				}
 				else
 				{
-					next=cur-1;
-					tabctl.SelectedIndex=next;
+					tabctl.SelectedIndex=cur-1;
 					tabctl.TabPages.Remove(tabctl.TabPages[cur]);
 				}
 			}
@@ -1247,7 +1244,7 @@ namespace FlashASP
 		{
 			for(int i=0;i<this.tabctl.TabCount;i++)
 			{
-				if(((tabctl.TabPages[i].Controls[0] as RichTextBox)).Modified)
+				if((tabctl.TabPages[i].Controls[0] as RichTextBox).Modified)
 				{
 					if(MessageBox.Show("您尚有文件没有保存,是否退出?","提示",MessageBoxButtons.YesNo
 						,MessageBoxIcon.Warning)==DialogResult.Yes)
@@ -1783,7 +1780,7 @@ namespace FlashASP
 				case 0:
 					// The extension must be a whole entry of this list. For example, ".asp" is
 					// found, and ".as", ".txt" and no extension are not.
-					filter=(".htm;.html;.asp;.aspx").ToLower();
+					filter=".htm;.html;.asp;.aspx";
 					break;
 				case 1:
 					filter="";
@@ -1915,9 +1912,8 @@ namespace FlashASP
 		}
 		private void showCurLine(object sender,EventArgs e)
 		{
-			int curline=0;
 			// GetLineFromCharIndex is zero-based, so 1 is added for display.
-			curline=grtxt.GetLineFromCharIndex(grtxt.SelectionStart)+1;
+			int curline=grtxt.GetLineFromCharIndex(grtxt.SelectionStart)+1;
 			
 			this.statusBarPanel1.Text="行:"+curline.ToString();
 		}
