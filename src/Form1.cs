@@ -1812,7 +1812,7 @@ namespace FlashASP
 							((TreeView)ctl).Nodes.Add(node);
 							getSubDirs(node,filter);
 						}
-						string f="";
+						string ext="";
 						foreach(System.IO.FileInfo	f1 in startDir.GetFiles())
 						{                  
 							if(filter=="")
@@ -1823,8 +1823,8 @@ namespace FlashASP
 								((TreeView)ctl).Nodes.Add(node1);
 							}
 							else
-							{ f=f1.Extension.ToLower();
-								if((";"+filter+";").IndexOf(";"+f+";")!=-1)
+							{ ext=f1.Extension.ToLower();
+								if((";"+filter+";").IndexOf(";"+ext+";")!=-1)
 								{
 
 									TreeNode node1=new TreeNode(f1.Name,1,1);
@@ -1877,7 +1877,7 @@ namespace FlashASP
 		{
 			try
 			{
-				string f="";
+				string ext="";
 				System.IO.DirectoryInfo dir=new System.IO.DirectoryInfo(thisnode.Tag.ToString());
 				foreach(System.IO.FileInfo subFile in dir.GetFiles())
 				{                  
@@ -1889,8 +1889,8 @@ namespace FlashASP
 						thisnode.Nodes.Add(node);
 					}
 					else
-					{f=subFile.Extension.ToLower();
-						if((";"+filter+";").IndexOf(";"+f+";")!=-1)
+					{ext=subFile.Extension.ToLower();
+						if((";"+filter+";").IndexOf(";"+ext+";")!=-1)
 						{
 
 							TreeNode node=new TreeNode(subFile.Name,1,1);
